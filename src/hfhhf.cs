@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class hfhhf : MonoBehaviour {
+
+	
+	
+	
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// Moves 10 units per second along local forward, regardless of frame rate.
+		transform.Translate (Vector3.forward * Time.deltaTime * 10);
+	}
+}
