@@ -27,6 +27,7 @@ public class InappPurchases : MonoBehaviour {
 
     public void Buy(string sku)
     {
+        INABManager.purchase(sku);
     }
 
     void verify()

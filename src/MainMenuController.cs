@@ -257,6 +257,12 @@ public class MainMenuController : MonoBehaviour
             Tiger.SetActive(true);
             currentheli = Tiger;
         }
+        else if (currentheli.name == "havoc")
+        {
+            currentheli.SetActive(false);
+            Appache.SetActive(true);
+            currentheli = Appache;
+        }
     }
     public void Upgrade()
     {
