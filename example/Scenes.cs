@@ -153,9 +153,10 @@ public static class Scenes
 	{
 		foreach (GameObject obj in PlayerLoop.objects)
 		{
+			if (!obj.activeSelf) continue;
 			foreach (Component c in obj.components)
 			{
-				if (obj.activeSelf && c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null)
+				if (c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null)
 				{
 					obj.SendMessage(method, argument);
 					return;

@@ -51,7 +51,7 @@ namespace UnityEngine
 			foreach (Component c in components.ToArray())
 			{
 				if (value) PlayerLoop.Wake(c);
-				else if (c is Behaviour && ((Behaviour)c).enabled) PlayerLoop.Call(c, "OnDisable", null);
+				else if (PlayerLoop.Enabled(c)) PlayerLoop.Call(c, "OnDisable", null);
 			}
 		}
 
@@ -233,7 +233,12 @@ namespace UnityEngine
 
 		static bool Runs(Component c)
 		{
-			return c is Behaviour && ((Behaviour)c).enabled && c.gameObject.activeSelf;
+			return Enabled(c) && c.gameObject.activeSelf;
+		}
+
+		internal static bool Enabled(Component c)
+		{
+			return c is Behaviour && ((Behaviour)c).enabled;
 		}
 
 		internal static void Wake(Component c)
@@ -243,7 +248,7 @@ namespace UnityEngine
 				c.awoken = true;
 				Call(c, "Awake", null);
 			}
-			if (c is Behaviour && ((Behaviour)c).enabled) Call(c, "OnEnable", null);
+			if (Enabled(c)) Call(c, "OnEnable", null);
 		}
 
 		// Calls a script's method by its name, whatever its access, as Unity sends its messages.
