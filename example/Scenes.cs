@@ -104,7 +104,7 @@ public static class Scenes
 		Make("Store", true).AddComponent<InappPurchases>().dollars = hud.dollars;
 		GameObject mover = Make("Mover", true);
 		mover.transform.localEulerAngles = new Vector3(0, 90, 0);
-		mover.AddComponent<hfhhf>();
+		mover.AddComponent<ForwardMover>();
 		GameObject body = Make("Body", true);
 		body.AddComponent<Rigidbody>().velocity = new Vector3(3, 4, 0);
 		body.AddComponent<velocityMinimizer>();

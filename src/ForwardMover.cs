@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class hfhhf : MonoBehaviour {
+public class ForwardMover : MonoBehaviour {
 
 	
 	
