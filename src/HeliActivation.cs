@@ -3,7 +3,7 @@ using UnityEngine;
 public class HeliActivation : MonoBehaviour {
 	public GameObject target;
 	public float ActivationDistance;
-	bool chk;
+	bool activated;
 	// Use this for initialization
 	void Start () 
 	{
@@ -15,12 +15,12 @@ public class HeliActivation : MonoBehaviour {
 		{
 			float dist = Vector3.Distance(transform.position, target.transform.position);
 		
-			if(dist < ActivationDistance && chk == false)
+			if(dist < ActivationDistance && activated == false)
 			{
 				gameObject.GetComponent<FlightSystem>().enabled = true;
 				gameObject.GetComponent<FlightOnHit>().enabled = true;
 				gameObject.GetComponent<AIController>().enabled = true;
-				chk = true;
+				activated = true;
 			}
 		}
 	}
