@@ -119,7 +119,7 @@ public class HeliController : MonoBehaviour {
 	}
 	void Update()
 	{
-		GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);//No slidding after control relase
+		GetComponent<Rigidbody>().velocity = Vector3.zero;//No slidding after control relase
                                                           //LowerY
 		if (transform.position.y <= LowerY)
 		{

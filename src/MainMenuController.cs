@@ -87,7 +87,7 @@ public class MainMenuController : MonoBehaviour
     {
         if(PlayerPrefs.GetInt("sound",1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
         if (currentheli.name == "Gunship")
         {
@@ -114,7 +114,7 @@ public class MainMenuController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
         if (currentheli.name == "Gunship")
         {
@@ -140,7 +140,7 @@ public class MainMenuController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
            if (currentheli.name == "Gunship" && PlayerPrefs.GetInt("tigerstat") == 1)
         {
@@ -205,7 +205,7 @@ public class MainMenuController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
            if (currentheli.name == "Gunship" && PlayerPrefs.GetInt("Havocstat") == 1)
         {
@@ -268,7 +268,7 @@ public class MainMenuController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
         if (currentheli.name == "Gunship")
         {
@@ -296,7 +296,7 @@ public class MainMenuController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
         Quit = false;
         quitdialog.SetActive(false);
@@ -306,7 +306,7 @@ public class MainMenuController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
         Application.Quit();
     }
@@ -314,7 +314,7 @@ public class MainMenuController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
         Application.OpenURL("https://play.google.com/store/apps/developer?id=ralbetro");
     }
@@ -323,7 +323,7 @@ public class MainMenuController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
         SocialNetworks.ShareURL("Gunship Air Battle", "https://play.google.com/store/apps/details?id=com.gunship.battle.airstrike");
     }
@@ -358,14 +358,14 @@ public class MainMenuController : MonoBehaviour
         if (GameObject.Find("Mi24")) { print(GameObject.Find("Mi24").GetComponent<AudioSource>().isPlaying); }
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
     }
     public void settings()
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
         Menu.SetActive(false);
         SettingDialauge.SetActive(true);
@@ -375,7 +375,7 @@ public class MainMenuController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
         SettingDialauge.SetActive(false);
         Menu.SetActive(true);
@@ -384,7 +384,7 @@ public class MainMenuController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            AudioSource.PlayClipAtPoint(click, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click, Vector3.zero);
         }
         if (PlayerPrefs.GetInt("manualcalib") == 0)
         {

@@ -15,6 +15,7 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
 
