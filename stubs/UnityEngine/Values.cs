@@ -33,8 +33,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				float length = Distance(this, new Vector3());
-				return length > 1E-05f ? this * (1 / length) : new Vector3();
+				float length = Distance(this, zero);
+				return length > 1E-05f ? this * (1 / length) : zero;
 			}
 		}
 
